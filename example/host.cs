@@ -49,7 +49,7 @@ public class host
 
     public static void run(string line)
     {
-        if (line.Trim() == "esc") { Input.keyDown = KeyCode.Escape; Engine.Step(); return; }
+        if (line.Trim() == "esc") { Input.keyDown = KeyCode.Escape; Engine.Step(false); return; }
         int[] n = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
         Input.horizontal = n[0];
         Input.vertical = n[1];

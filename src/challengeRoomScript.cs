@@ -13,7 +13,11 @@ public class challengeRoomScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        //autoquit if escape is pressed
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Application.Quit();
+        }
     }
 
     void FixedUpdate()
@@ -31,11 +35,6 @@ public class challengeRoomScript : MonoBehaviour
 
 
 
-        //autoquit if escape is pressed
-        if (Input.GetKeyDown(KeyCode.Escape))
-        {
-            Application.Quit();
-        }
       
     
     }

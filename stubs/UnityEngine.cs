@@ -177,12 +177,12 @@ public static class Engine
 
     public static List<T> Live<T>() => scene.Where(g => g != null).SelectMany(g => g.components.OfType<T>()).ToList();
 
-    public static void Step()
+    public static void Step(bool physics = true)
     {
         StartNew();
-        foreach (var behaviour in Live<MonoBehaviour>()) Call(behaviour, "FixedUpdate");
+        if (physics) foreach (var behaviour in Live<MonoBehaviour>()) Call(behaviour, "FixedUpdate");
         StartNew();
-        Physics();
+        if (physics) Physics();
         foreach (var behaviour in Live<MonoBehaviour>()) Call(behaviour, "Update");
         routines.RemoveAll(r => r.owner.gameObject == null);
         foreach (var r in routines.Where(r => r.due <= Time.frameCount).ToList())
