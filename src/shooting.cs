@@ -45,7 +45,7 @@ public class shooting : MonoBehaviour
     }
 
     void Shoot() { 
-        GameObject bul = Instantiate(bullet, firingPoint.position, firingPoint.rotation) as GameObject;
+        GameObject bul = Instantiate(bullet, firingPoint.position, firingPoint.rotation);
         // Impulse applies the whole force once along the firing point's up axis.
         bul.GetComponent<Rigidbody2D>().AddForce(firingPoint.up * bulletForce, ForceMode2D.Impulse);
     }
